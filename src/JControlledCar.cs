@@ -246,10 +246,10 @@ public class JControlledCar : JCar {
 	void FixedUpdate () {
 		isaccelarate = multitouch.accelG;
 		isbrake = multitouch.deAccelG;
-		steeringangle = steerworking.wheelAngle;
-		isreverse = changetexture.swipegear;
+		steeringangle = steering.angle;
+		isreverse = swipe1.swipegear;
 		
-		ispark = changetexture.park;
+		ispark = swipe1.park;
 		
 		timeseconds=-newsmoothfollow.roundedRestSeconds;
 		float speed = 0;

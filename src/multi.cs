@@ -74,6 +74,7 @@ public class multi : MonoBehaviour {
 							
 				if (rotating)
 				{
+				guiMouse = new Vector2(touch.position.x, Screen.height - touch.position.y);
 				Vector2 m =guiMouse - pivot;
 				angle = (Mathf.Atan2(m.y,m.x) - initialMouseAngle) * Mathf.Rad2Deg;
 				print ("value of angle" + angle);

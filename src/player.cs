@@ -109,7 +109,7 @@ public class player : MonoBehaviour
 		mySidewayFriction = frontleft.sidewaysFriction.stiffness;
 		isaccelarate = multitouch.accelG;
 		isbrake = multitouch.deAccelG;
-		steeringangle = steerworking.wheelAngle;
+		steeringangle = steering.angle;
 		isreverse = multitouch.gearG;
 		print("isaccc" + isaccelarate);
 		print("isbrake" + isbrake);

@@ -4,7 +4,7 @@ public class selectedBikeData : MonoBehaviour
 {
 	private int bikesUnlocked;
 
-	public static string selectedbike;
+	public static string selectedbike = "truck1";
 
 	private GameObject newtruck1;
 
@@ -58,7 +58,7 @@ public class selectedBikeData : MonoBehaviour
 		sevenUnlock = GameObject.Find("7Unlock");
 		eightUnlock = GameObject.Find("8Unlock");
 		nineUnlock = GameObject.Find("9Unlock");
-		if (PlayerPrefs.GetString(gameEnum.Truck2UnLocked) == "true")
+		if (PlayerPrefs.GetString(GameEnums.Truck2unlocked) == "true")
 		{
 		}
 		checkBikesLockStatus();
@@ -115,17 +115,17 @@ public class selectedBikeData : MonoBehaviour
 					goToOtherLevel();
 					print(".........................");
 				}
-				if (hit.transform.name == "truck3Col" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) > 3)
+				if (hit.transform.name == "truck3Col" && PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) > 3)
 				{
 					selectedbike = "truck3";
 					goToOtherLevel();
 				}
-				if (hit.transform.name == "truck4" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) > 5)
+				if (hit.transform.name == "truck4" && PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) > 5)
 				{
 					selectedbike = "truck4";
 					goToOtherLevel();
 				}
-				if (hit.transform.name == "truck5" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) > 7)
+				if (hit.transform.name == "truck5" && PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) > 7)
 				{
 					print("selected truck5");
 					selectedbike = "truck5";
@@ -210,23 +210,23 @@ public class selectedBikeData : MonoBehaviour
 		lock3.guiTexture.pixelInset = new Rect(0f, 0f, Screen.width / 12, Screen.width / 10);
 		lock4.guiTexture.pixelInset = new Rect(0f, 0f, Screen.width / 12, Screen.width / 10);
 		lock5.guiTexture.pixelInset = new Rect(0f, 0f, Screen.width / 12, Screen.width / 10);
-		if (PlayerPrefs.GetString(gameEnum.Truck2UnLocked) == "true")
+		if (PlayerPrefs.GetString(GameEnums.Truck2unlocked) == "true")
 		{
 			fbShareButton.SetActive(value: false);
 		}
-		if (PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) > 3 && lock3.activeInHierarchy)
+		if (PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) > 3 && lock3.activeInHierarchy)
 		{
 			lock3.SetActive(value: false);
 		}
-		if (PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) > 5 && lock4.activeInHierarchy)
+		if (PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) > 5 && lock4.activeInHierarchy)
 		{
 			lock4.SetActive(value: false);
 		}
-		if (PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) > 7 && lock5.activeInHierarchy)
+		if (PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) > 7 && lock5.activeInHierarchy)
 		{
 			lock5.SetActive(value: false);
 		}
-		print("Status" + gameEnum.Truck2UnLocked + gameEnum.Truck3UnLocked + gameEnum.Truck3UnLocked + gameEnum.Truck4UnLocked);
+		print("Status" + GameEnums.Truck2unlocked + GameEnums.Truck3unlocked + GameEnums.Truck3unlocked + GameEnums.Truck4unlocked);
 	}
 
 	public static void unlockShareBike()

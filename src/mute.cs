@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class mute : MonoBehaviour {
+	public static bool mute1;
+}
