@@ -1,7 +1,7 @@
 // Stand-in for the iTween plug-in: a small tweener written for the calls this game makes. Each
 // tween waits its delay, then moves, scales, rotates or fades (a GUITexture's alpha) its object to
-// the target over its time, linearly; a new tween ends a running one of the same kind on that
-// object, and at its end onComplete is sent to onCompleteTarget.
+// the target over its time, linearly; a tween that starts ends a running one of the same kind on
+// that object, and at its end onComplete is sent to onCompleteTarget.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -15,7 +15,7 @@ public class iTween : MonoBehaviour {
 		public float elapsed;
 		public Vector3 from, to;
 	}
-	readonly Dictionary<string, Tween> running = new Dictionary<string, Tween>();
+	readonly List<Tween> running = new List<Tween>();
 
 	public static Hashtable Hash (params object[] args) {
 		Hashtable hash = new Hashtable();
@@ -31,7 +31,7 @@ public class iTween : MonoBehaviour {
 
 	static void Launch (GameObject target, string kind, Hashtable args, bool reverse) {
 		iTween driver = target.GetComponent<iTween>() ?? target.AddComponent<iTween>();
-		driver.running[kind] = new Tween { kind = kind, args = args, reverse = reverse };
+		driver.running.Add(new Tween { kind = kind, args = args, reverse = reverse });
 	}
 
 	static float Number (Hashtable args, string key, float otherwise) {
@@ -65,11 +65,13 @@ public class iTween : MonoBehaviour {
 	}
 
 	void Update () {
-		foreach (Tween t in new List<Tween>(running.Values)) {
+		foreach (Tween t in running.ToArray()) {
+			if (!running.Contains(t)) continue;
 			t.elapsed += Time.deltaTime;
 			float delay = Number(t.args, "delay", 0), time = Number(t.args, "time", 1);
 			if (t.elapsed < delay) continue;
 			if (!t.begun) {
+				running.RemoveAll(other => other.begun && other.kind == t.kind);
 				t.begun = true;
 				Vector3 now = Current(t.kind), target = now;
 				if (t.kind == "fade") target.x = Number(t.args, "alpha", now.x);
@@ -84,7 +86,7 @@ public class iTween : MonoBehaviour {
 			float p = time <= 0 ? 1 : Mathf.Clamp01((t.elapsed - delay) / time);
 			Apply(t, p);
 			if (p < 1) continue;
-			running.Remove(t.kind);
+			running.Remove(t);
 			if (t.args.ContainsKey("onComplete")) {
 				GameObject to = t.args.ContainsKey("onCompleteTarget") ? (GameObject)t.args["onCompleteTarget"] : gameObject;
 				to.SendMessage((string)t.args["onComplete"], SendMessageOptions.DontRequireReceiver);

@@ -42,7 +42,7 @@ namespace UnityEngine {
 		}
 
 		static void Clear () {
-			foreach (GameObject g in Objects) Doom(g);
+			foreach (GameObject g in Objects.ToArray()) Doom(g);
 			Objects.Clear();
 			timers.Clear();
 			doomed.Clear();
@@ -73,7 +73,7 @@ namespace UnityEngine {
 			for (bool more = true; more; ) {
 				more = false;
 				foreach (MonoBehaviour b in Behaviours()) {
-					if (b.started || !b.awoken) continue;
+					if (b.started || !b.awoken || !Live(b)) continue;
 					b.started = more = true;
 					Call(b, "Start", null);
 				}
@@ -281,7 +281,7 @@ namespace UnityEngine {
 				for (int i = 0; i < array.Length; i++) copy.SetValue(CopyValue(array.GetValue(i), map), i);
 				return copy;
 			}
-			if (value.GetType().IsSerializable && !(value is Object)) {
+			if (value.GetType().IsDefined(typeof(SerializableAttribute), false) && !(value is Object)) {
 				object copy = Activator.CreateInstance(value.GetType(), true);
 				map[value] = copy;
 				CopyFields(value, copy, value.GetType(), map);

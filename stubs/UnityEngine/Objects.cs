@@ -64,6 +64,7 @@ namespace UnityEngine {
 			return null;
 		}
 		public T GetComponent<T> () where T : Component { return (T)GetComponent(typeof(T)); }
+		public Component[] GetComponents () { return components.ToArray(); }
 
 		public void SendMessage (string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
 		public void SendMessage (string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
