@@ -33,9 +33,7 @@ namespace UnityEngine {
 		}
 	}
 
-	public class GUIText : GUIElement {
-		public string text;
-	}
+	public class GUIText : GUIElement {}
 
 	public class RectOffset {
 		public int left, right, top, bottom;

@@ -8,7 +8,6 @@ namespace UnityEngine {
 		public Vector2 (float x, float y) { this.x = x; this.y = y; }
 		public static Vector2 operator + (Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
 		public static Vector2 operator - (Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
-		public static Vector2 operator * (Vector2 a, float d) { return new Vector2(a.x * d, a.y * d); }
 		public static implicit operator Vector3 (Vector2 v) { return new Vector3(v.x, v.y, 0); }
 		public static implicit operator Vector2 (Vector3 v) { return new Vector2(v.x, v.y); }
 		public override string ToString () { return string.Format("({0:0.##}, {1:0.##})", x, y); }
@@ -157,14 +156,12 @@ namespace UnityEngine {
 		public float yMin { get { return y; } }
 		public Vector2 center { get { return new Vector2(x + width / 2, y + height / 2); } }
 		public bool Contains (Vector2 p) { return p.x >= x && p.x < x + width && p.y >= y && p.y < y + height; }
-		public bool Contains (Vector3 p) { return Contains((Vector2)p); }
 		public override string ToString () { return string.Format("(x:{0:0.##}, y:{1:0.##}, width:{2:0.##}, height:{3:0.##})", x, y, width, height); }
 	}
 
 	public struct Color {
 		public float r, g, b, a;
 		public Color (float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
-		public Color (float r, float g, float b) : this(r, g, b, 1) {}
 		public static Color white { get { return new Color(1, 1, 1, 1); } }
 		public static Color red { get { return new Color(1, 0, 0, 1); } }
 	}
@@ -177,7 +174,7 @@ namespace UnityEngine {
 		public Ray (Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction.normalized; }
 	}
 
-	public enum KeyCode { None, UpArrow, DownArrow, LeftArrow, RightArrow }
+	public enum KeyCode { None, UpArrow, DownArrow }
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 

@@ -66,8 +66,6 @@ namespace UnityEngine {
 		public T GetComponent<T> () where T : Component { return (T)GetComponent(typeof(T)); }
 		public Component[] GetComponents () { return components.ToArray(); }
 
-		public void SendMessage (string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-		public void SendMessage (string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
 		public void SendMessage (string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
 		public void SendMessage (string methodName, object value, SendMessageOptions options) {
 			bool received = false;

@@ -22,7 +22,6 @@ namespace UnityEngine {
 	}
 
 	public class Collider : Component {
-		public bool isTrigger;
 		public Rigidbody attachedRigidbody {
 			get {
 				for (Transform t = transform; t != null; t = t.parent) {
@@ -68,7 +67,6 @@ namespace UnityEngine {
 
 	public struct ContactPoint {
 		public Vector3 point;
-		public Vector3 normal;
 	}
 
 	/// Made by the start when it delivers a hit.
@@ -81,8 +79,6 @@ namespace UnityEngine {
 
 	public struct RaycastHit {
 		public Collider collider;
-		public Vector3 point;
-		public float distance;
 		public Transform transform { get { return collider == null ? null : collider.transform; } }
 	}
 
@@ -105,8 +101,6 @@ namespace UnityEngine {
 				if (near >= best || !Within(ray, near, c, h)) continue;
 				best = near;
 				hit.collider = box;
-				hit.distance = near;
-				hit.point = ray.origin + ray.direction * near;
 			}
 			return hit.collider != null;
 		}
