@@ -104,7 +104,7 @@ public class Player {
 			Frames(1);
 			break;
 		}
-		case "show": Show(Find(Arg(args, 0))); break;
+		case "show": Show(Find(string.Join(" ", args))); break;
 		case "print": PrintStatic(Arg(args, 0)); break;
 		case "gui": foreach (string label in GUI.lastLabels) Console.WriteLine("label: " + label); break;
 		case "prefs": foreach (KeyValuePair<string, object> p in PlayerPrefs.saved) Console.WriteLine(p.Key + " = " + p.Value); break;

@@ -116,7 +116,7 @@ public static class Scenes {
 		Box("nxt", 13.3f, 8, 0, 4);
 		Box("prev", -13.3f, 8, 0, 4);
 		for (int k = 1; k <= 5; k++) {
-			GameObject truck = k == 1 || k >= 4 ? Box("truck" + k, 30 * (k - 1), 0, 0, 8, bikes) : Obj("truck" + k, 30 * (k - 1), 0, 0, bikes);
+			GameObject truck = k == 1 || k >= 4 ? Box("truck" + k, 0, 0, 0, 8, bikes) : Obj("truck" + k, 0, 0, 0, bikes);
 			if (k == 2) Box("truck2Collider", 0, 0, 0, 8, truck);
 			if (k == 3) Box("truck3Col", 0, 0, 0, 8, truck);
 			truck.AddComponent<carRevolveAnim>().y = 1;
@@ -128,6 +128,7 @@ public static class Scenes {
 	static void SettingsNew () {
 		new GameObject("settingsnew").AddComponent<settingsnew>();
 		foreach (string name in new[] { "home", "mute", "mgames", "fb", "moreAtTimu", "settingsTitle" }) Tex(name, 0.5f, -0.3f);
+		GameObject.Find("mute").AddComponent<mute>();
 		Textures("BG", "board", "gplus", "setting", "vehicle", "google", "innerbox", "lBorad", "Achievements", "copyright", "webaddress");
 	}
 
@@ -137,6 +138,7 @@ public static class Scenes {
 		Tex("reset", 0.28f, -0.3f);
 		Tex("home", 0.52f, -0.3f);
 		Textures("settingsBG", "production", "Mgames", "settingsTitle", "timuzlogo", "stuntmania", "G+", "web", "mute", "copyright", "FB", "twitter");
+		GameObject.Find("mute").AddComponent<mute>();
 	}
 
 	static void LevelFail () {
@@ -146,7 +148,8 @@ public static class Scenes {
 	}
 
 	/// A truck as the level prefabs hold it: named "truck", with a Rigidbody, a JControlledCar on
-	/// four wheels (two in front), and children Driverposition and TruckLights.
+	/// four wheels (two in front), and children Driverposition and TruckLights. It faces -z, as
+	/// the game's forward throttle and chase views take it.
 	static GameObject Truck () {
 		GameObject truck = new GameObject("truck");
 		truck.AddComponent<Rigidbody>().mass = 1000;
@@ -156,10 +159,10 @@ public static class Scenes {
 		for (int i = 0; i < 4; i++) {
 			car.wheels[i] = new JCar.WheelData();
 			car.wheels[i].front = i < 2;
-			car.wheels[i].col = Obj("wheel" + i, i % 2 == 0 ? -1.2f : 1.2f, -1, i < 2 ? 3 : -3, truck).AddComponent<WheelCollider>();
+			car.wheels[i].col = Obj("wheel" + i, i % 2 == 0 ? -1.2f : 1.2f, -1, i < 2 ? -3 : 3, truck).AddComponent<WheelCollider>();
 		}
-		Obj("Driverposition", -0.6f, 2, 2, truck);
-		Obj("TruckLights", 0, 1, 4, truck);
+		Obj("Driverposition", -0.6f, 2, -2, truck);
+		Obj("TruckLights", 0, 1, -4, truck);
 		return truck;
 	}
 
@@ -175,6 +178,7 @@ public static class Scenes {
 		GameObject pause = Tex("pausescreen", 0, 0, null, 128, 64, 2).gameObject;
 		pause.AddComponent<pausescreen>();
 		foreach (string name in new[] { "BoardMain", "retry", "home", "mgames", "mute", "close" }) Tex(name, 0, 0, pause, 128, 64, 3);
+		GameObject.Find("mute").AddComponent<mute>();
 		GameObject tryAgain = Obj("tryagainPageNew", 0, 0, 0);
 		tryAgain.AddComponent<tryagainScreen>();
 		foreach (string name in new[] { "tryagainText", "tryagainBtn", "tryagainHomeBtn", "tryMGamesBtn", "tryAgainBoard" }) Tex(name, 0, 0, tryAgain, 128, 64, 3);

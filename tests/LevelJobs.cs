@@ -127,8 +127,11 @@ public class LevelJobs {
 		game.Run("click 49 450", "wait 0.1");
 		Assert.Equal(3, JControlledCar.camview);
 		Assert.False(Game.Obj("driver").activeSelf);
-		Vector3 behind = Camera.main.transform.position - Truck.transform.position;
+		Vector3 behind = Camera.main.transform.position - Truck.transform.position, from = Truck.transform.position;
 		Assert.InRange(new Vector3(behind.x, 0, behind.z).magnitude, 20f, 30f);
+		Assert.True(Vector3.Dot(behind, Game.Obj("Driverposition").transform.position - from) < 0);
+		game.Run("press gearset", "move 297 300", "release", "press drive", "wait 1", "release");
+		Assert.True(Vector3.Dot(behind, Truck.transform.position - from) < -1);
 	}
 
 	[Fact]
@@ -162,8 +165,9 @@ public class LevelJobs {
 	[InlineData(true, 0f)]
 	public void TryAgainReloadsTheLevel (bool muted, float volume) {
 		Game game = Game.Started("LEVEL2");
+		if (muted) game.Run("click pause", "wait 0.1", "click mute", "click close");
+		Assert.Equal(volume, AudioListener.volume);
 		game.Run("hit truck obstacle 3", "wait 0.2");
-		mute.mute1 = muted;
 		AudioListener.volume = 0.5f;
 		Assert.Contains("[scene] LEVEL2", game.Run("click tryagainBtn"));
 		Assert.Equal(1f, Time.timeScale);

@@ -176,15 +176,18 @@ public class MenuJobs {
 	}
 
 	[Theory]
-	[InlineData("truck2Collider", 1, "truck2", "newSelectLevel")]
-	[InlineData("truck3Col", 3, "truck1", "TruckSelection")]
-	[InlineData("truck3Col", 4, "truck3", "newSelectLevel")]
-	[InlineData("truck5", 7, "truck1", "TruckSelection")]
-	public void ATruckIsPickedOnlyWhenUnlocked (string collider, int unlocked, string selected, string scene) {
+	[InlineData(0, 1, "truck1", "newSelectLevel")]
+	[InlineData(1, 1, "truck2", "newSelectLevel")]
+	[InlineData(2, 3, "truck1", "TruckSelection")]
+	[InlineData(2, 4, "truck3", "newSelectLevel")]
+	[InlineData(4, 7, "truck1", "TruckSelection")]
+	public void TheRisenTruckIsPickedOnlyWhenUnlocked (int nexts, int unlocked, string selected, string scene) {
 		Game game = new Game();
 		PlayerPrefs.SetInt(GameEnums.TotalUnlockedLevs, unlocked);
 		game.Load("TruckSelection");
-		game.Run("wait 0.1", "click " + collider);
+		game.Run("wait 0.1");
+		for (int i = 0; i < nexts; i++) game.Run("click nxt", "wait 0.1");
+		game.Run("wait 3", "click 400 240");
 		Assert.Equal(selected, selectedBikeData.selectedbike);
 		Assert.Equal(scene, Game.Scene);
 	}
@@ -227,6 +230,17 @@ public class MenuJobs {
 	public void SettingsButtons (string button, string shown) {
 		Game game = new Game("settingsnew");
 		Assert.Contains(shown, game.Run("wait 3", "click " + button));
+	}
+
+	[Fact]
+	public void TheMuteButtonTogglesTheSound () {
+		Game game = new Game("settingsnew");
+		game.Run("wait 3", "click mute");
+		Assert.True(mute.mute1);
+		Assert.Equal(0f, AudioListener.volume);
+		game.Run("click mute");
+		Assert.False(mute.mute1);
+		Assert.Equal(1f, AudioListener.volume);
 	}
 
 	[Fact]
