@@ -81,9 +81,13 @@ public class Player {
 		case "hold": Hold(string.Join(" ", args.Take(args.Length - 1)), Seconds(Arg(args, args.Length - 1))); break;
 		case "axis": Input.axes[Arg(args, 0)] = Number(Arg(args, 1)); break;
 		case "touch": {
-			TouchPhase phase;
-			if (!Enum.TryParse(Arg(args, 2), out phase)) throw new CommandError("no touch phase " + args[2]);
-			Input.touches = new[] { new Touch { position = new Vector2(Number(args[0]), Number(args[1])), phase = phase } };
+			Touch[] touches = new Touch[Math.Max(1, args.Length / 3)];
+			for (int i = 0; i < touches.Length; i++) {
+				TouchPhase phase;
+				if (!Enum.TryParse(Arg(args, 3 * i + 2), out phase)) throw new CommandError("no touch phase " + args[3 * i + 2]);
+				touches[i] = new Touch { position = new Vector2(Number(args[3 * i]), Number(args[3 * i + 1])), phase = phase };
+			}
+			Input.touches = touches;
 			Frames(1);
 			break;
 		}

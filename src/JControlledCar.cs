@@ -241,6 +241,10 @@ public class JControlledCar : JCar {
 		drivepos = driver.transform.position;
 		driverrotation = transform.rotation;
 
+		// Taps are tested here against the pause and start buttons.
+		if (Input.GetMouseButtonDown(0)){
+			MovementControl(Input.mousePosition);	
+		}
 	}
 	
 	void FixedUpdate () {
@@ -292,11 +296,6 @@ public class JControlledCar : JCar {
 		if(automatic && CurrentGear==0)accel=-accel;
 		
 		HandleMotor(speed,accel);
-		
-		// Taps are tested here against the pause and start buttons.
-		if (Input.GetMouseButtonDown(0)){
-			MovementControl(Input.mousePosition);	
-		}
 		
 		// Holds the body still while the start button is offered; callstart releases it.
 		if (showStart)
@@ -389,9 +388,9 @@ public class JControlledCar : JCar {
 	}
 	/// <summary>
 	/// Each cube still in the scene requires all earlier cubes to have been touched, so with Cube1
-	/// to Cube3 present only touching all three passes every check. Any failed check clears
-	/// showStart. The call at the top and every passing check each start another watiforstart
-	/// coroutine, and each of these shows the start button after three seconds.
+	/// to Cube3 present only touching all three passes every check. The call at the top and every
+	/// passing check each start another watiforstart coroutine, and each of these shows the start
+	/// button after three seconds; any failed check clears showStart and stops them all.
 	/// </summary>
 	void checkLoads()
 	{
@@ -406,6 +405,7 @@ public class JControlledCar : JCar {
 				print("Cube1 is touch");
 			}else{
 				showStart = false ;
+				StopAllCoroutines();
 				print("Cube1 is not touch");
 			}
 		}
@@ -420,6 +420,7 @@ public class JControlledCar : JCar {
 				print("Cube2 is touch");
 			}else{
 				showStart = false ;
+				StopAllCoroutines();
 				print("Cube2 is not touch");
 			}
 		}
@@ -434,6 +435,7 @@ public class JControlledCar : JCar {
 			}else
 			{
 				showStart = false ;
+				StopAllCoroutines();
 				print("Cube3 is not touch");
 			}
 		}
@@ -483,11 +485,13 @@ public class JControlledCar : JCar {
 		}
 	}
 	/// <summary>
-	/// Begins the run: enables the controls, releases the body, enables the camera button, switches
-	/// camview to 3, tells moveCarNow to start and resets the timer.
+	/// Begins the run: stops any watiforstart still waiting, enables the controls, releases the
+	/// body, enables the camera button, switches camview to 3, tells moveCarNow to start and resets
+	/// the timer.
 	/// </summary>
 	void callstart()
 	{
+		StopAllCoroutines();
 		multitouch.controls.SetActive(true);
 		rigidbody.isKinematic = false;
 		disableLoadDrag = true;

@@ -102,7 +102,7 @@ void Update()
 			{
 			if(hit.transform.name == "nxt")
 			{
-				if(clickCount < totalBikes)
+				if(clickCount < totalBikes-1)
 				{
 					
 					iTween.FadeTo(gameObject, iTween.Hash("alpha", 0.1, "time", 0.05f));
@@ -244,8 +244,8 @@ void Update()
 
 	/// <summary>
 	/// These immediate-mode buttons run on every GUI event. next shows while clickCount &lt;
-	/// totalBikes-1 and prev while clickCount &gt; 0. They change only clickCount and leave Bikes
-	/// where it is.
+	/// totalBikes-1 and prev while clickCount &gt; 0. They step clickCount and slide Bikes as the
+	/// nxt and prev arrows do.
 	/// </summary>
 	void OnGUI() { 	
 	
@@ -265,6 +265,7 @@ void Update()
 			if(Bikes.transform.position.x != -300)
 			{
 				print ("...............");
+				iTween.MoveTo(Bikes, iTween.Hash("x", clickCount*-increase ,"time", 0.1));
 				
 			}
 			
@@ -283,12 +284,14 @@ void Update()
 				if(clickCount<1)
 				{
 					print("_______________");
+					iTween.MoveTo(Bikes, iTween.Hash("x", clickCount*increase ,"time", 0.1));
 					
 				}
 				else
 				{
 					print (clickCount);
 					print ("/////////////////");
+					iTween.MoveTo(Bikes, iTween.Hash("x", Bikes.transform.position.x + increase,"time", 0.1));
 					
 					
 				}

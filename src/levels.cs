@@ -5,6 +5,7 @@ public class levels : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
+		levelcompletecheck1 = PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs);
 		
 
 	}

@@ -55,7 +55,7 @@ public class multi : MonoBehaviour {
 				
 				if(guiTexture.GetScreenRect().Contains(touch.position))
 				{
-				Vector2 tmp = Input.GetTouch(0).position;
+				Vector2 tmp = touch.position;
 				// Touch y grows upward and GUI y downward, so y is flipped before comparing with
 				// pivot.
 				tmp.y = Screen.height - tmp.y;
@@ -123,8 +123,7 @@ public class multi : MonoBehaviour {
 				Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(i).position);
 				if (Physics.Raycast(ray, out hit))
 				{
-					// Any hit counts here, as long as an object named Drive exists.
-					if(GameObject.Find ("Drive"))
+					if(hit.collider.name == "Drive")
 					{
 						if(Input.GetTouch(i).phase == TouchPhase.Began)
 						{

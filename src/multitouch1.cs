@@ -49,17 +49,19 @@ public class multitouch1 : MonoBehaviour {
 		}
 		if (Ggear.GetScreenRect().Contains(position))
 		{
-			// Toggles on every frame a point is inside: a finger held three frames turns false
-			// into true, false, true.
-			if(gearG==false)
+			// Toggles once a press: only for the first point inside after a frame with none, so a
+			// held finger, or a touch and its mouse copy, keep the gear.
+			BTouchCount++;
+			if(Released && gearG==false)
 			{
 				gearG = true;
 			}
 		
-			else if (gearG == true)
+			else if (Released && gearG == true)
 			{
 				gearG = false;
 			}
+			Released = false;
 		}
 
 		
@@ -75,6 +77,7 @@ public class multitouch1 : MonoBehaviour {
 	void Start () {
 		// gearG is static and keeps its value across scenes, so it is reset here.
 		gearG = false;
+		Released = true;
 		UpdateSettings ();
 	
 		GDrivee.pixelInset = new Rect(0f, 0f, Screen.width/12, Screen.width/12);
@@ -114,6 +117,7 @@ public class multitouch1 : MonoBehaviour {
 		// Cleared first so each flag is true only in a frame where something is pressing.
 		accelG = false;
 		deAccelG = false;
+		BTouchCount = 0;
 		
 		
 		Input.multiTouchEnabled =true;
@@ -126,6 +130,7 @@ public class multitouch1 : MonoBehaviour {
 		{
 			MovementControl(Input.mousePosition);
 		}
+		Released = BTouchCount == 0;
 		
 		if (Input.GetKey(KeyCode.UpArrow))
 		{

@@ -129,8 +129,8 @@ public class player : MonoBehaviour
 			else
 			{
 				accel = 0.25f;
-				frontleft.motorTorque = accel;
-				frontright.motorTorque = accel;
+				frontleft.motorTorque = engtorque / gearratio[currentgear] * accel;
+				frontright.motorTorque = engtorque / gearratio[currentgear] * accel;
 				rearleft.motorTorque = engtorque / gearratio[currentgear] * accel / 2f;
 				rearright.motorTorque = engtorque / gearratio[currentgear] * accel / 2f;
 			}
@@ -138,13 +138,17 @@ public class player : MonoBehaviour
 		else if (isbrake && accel >= 0f)
 		{
 			accel -= accel / 10f;
+			frontleft.motorTorque = engtorque / gearratio[currentgear] * accel;
+			frontright.motorTorque = engtorque / gearratio[currentgear] * accel;
+			rearleft.motorTorque = engtorque / gearratio[currentgear] * accel / 2f;
+			rearright.motorTorque = engtorque / gearratio[currentgear] * accel / 2f;
 		}
 		else if (!isbrake && !isaccelarate)
 		{
 			base.rigidbody.velocity = Vector3.zero;
 		}
-		frontleft.steerAngle = 30f * Input.GetAxis("Horizontal");
-		frontright.steerAngle = 30f * Input.GetAxis("Horizontal");
+		frontleft.steerAngle = 30f * (Input.GetAxis("Horizontal") + Mathf.Clamp(steeringangle, -100, 100) / 95f);
+		frontright.steerAngle = 30f * (Input.GetAxis("Horizontal") + Mathf.Clamp(steeringangle, -100, 100) / 95f);
 		driver = GameObject.Find("Driverpositionnew");
 		drivepos = driver.transform.position;
 		driverrotation = base.transform.rotation;

@@ -203,7 +203,7 @@ public class selectedBikeData : MonoBehaviour
 
 	public void checkBikesLockStatus()
 	{
-		lockTex2 = GameObject.Find("fbshare");
+		lockTex2 = fbShareButton = GameObject.Find("fbshare");
 		GameObject lock3 = GameObject.Find("lock3");
 		GameObject lock4 = GameObject.Find("lock4");
 		GameObject lock5 = GameObject.Find("lock5");

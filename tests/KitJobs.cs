@@ -158,9 +158,9 @@ public class KitJobs {
 		Assert.False(multitouch1.accelG);
 		game.Run(Touch("touchBrake", "Stationary"));
 		Assert.True(multitouch1.deAccelG);
-		game.Run(Touch("touchGear", "Began"));
+		game.Run(Touch("touchGear", "Began"), Touch("touchGear", "Stationary"));
 		Assert.True(multitouch1.gearG);
-		game.Run(Touch("touchGear", "Began"));
+		game.Run("wait 0.02", Touch("touchGear", "Began"));
 		Assert.False(multitouch1.gearG);
 		game.Run("key up");
 		Assert.True(multitouch1.accelG);
@@ -169,14 +169,17 @@ public class KitJobs {
 	[Fact]
 	public void TheTouchWheelTurnsWhileHeldAndPedalsFollowTouches () {
 		Game game = new Game("LEVEL0");
-		game.Run("wait 0.02", "touch 144 304 Began", "touch 208 304 Moved");
+		game.Run("wait 0.02", "touch 640 60 Stationary 144 304 Began", "touch 640 60 Stationary 144 304 Moved");
+		Assert.Equal(0f, multi.angle, 2);
+		game.Run("touch 208 304 Moved");
 		Assert.InRange(multi.angle, -11f, -10f);
 		game.Run("touch 208 304 Ended");
 		Assert.Equal(0.1f, multi.angle);
 		game.Run("touch 640 60 Began");
 		Assert.True(multi.isacc);
-		game.Run("touch 544 60 Began");
+		game.Run("wait 0.02", "touch 544 60 Began");
 		Assert.True(multi.isbrak);
+		Assert.False(multi.isacc);
 		game.Run("touch 736 60 Moved");
 		Assert.True(multi.isrev);
 		game.Run("wait 0.02");
@@ -188,8 +191,12 @@ public class KitJobs {
 		Game game = new Game("LEVEL0");
 		player.camview = 1;
 		game.Run("hold up 0.2");
-		Assert.Equal(0.25f, Game.Get<WheelCollider>("car2wheel0").motorTorque);
 		Assert.True(Game.Get<WheelCollider>("car2wheel2").motorTorque > 1);
+		game.Run("hold down 1");
+		Assert.InRange(Game.Get<WheelCollider>("car2wheel2").motorTorque, 0f, 0.1f);
+		game.Run("press 100 180", "move 164 116", "wait 0.04");
+		Assert.True(Game.Get<WheelCollider>("car2wheel0").steerAngle > 10);
+		game.Run("release");
 		game.Run("click 100 420", "click 100 420");
 		Assert.Equal(3, player.camview);
 		Assert.Contains("label: 1", game.Run("click 100 420", "gui"));

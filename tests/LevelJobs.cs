@@ -55,12 +55,22 @@ public class LevelJobs {
 	}
 
 	[Fact]
-	public void ACubeEnteredOutOfOrderWithdrawsTheStartButton () {
+	public void NoStartButtonUntilEveryCubeIsTouched () {
 		Game game = new Game("LEVEL1");
-		game.Run("wait 0.1", "enter truck Cube1", "wait 3.1");
-		Assert.True(Game.Obj("start").activeSelf);
-		game.Run("enter truck Cube3", "click start", "wait 0.5");
+		game.Run("wait 0.1", "enter truck trigger7", "enter truck Cube1", "wait 3.1", "enter truck Cube3", "wait 3.1");
+		Assert.False(Game.Obj("start").activeSelf);
+		game.Run("click start", "wait 0.5");
 		Assert.False(JControlledCar.started);
+		game.Run("enter truck Cube2", "wait 3.1");
+		Assert.True(Game.Obj("start").activeSelf);
+	}
+
+	[Fact]
+	public void AStartWaitStillPendingDoesNotHoldTheStartedTruck () {
+		Game game = new Game("LEVEL1");
+		game.Run("wait 0.1", "enter truck Cube1", "enter truck Cube2", "enter truck Cube3", "wait 2", "enter truck trigger7", "wait 1.1", "click start", "wait 2.5");
+		Assert.True(JControlledCar.started);
+		Assert.False(Truck.rigidbody.isKinematic || Game.Obj("start").activeSelf);
 	}
 
 	[Fact]

@@ -130,10 +130,17 @@ public class MenuJobs {
 		game.Run("wait 0.1", "click nxt", "wait 0.2");
 		Assert.Equal(1, SelectCar.clickCount);
 		Assert.Equal(-30f, Game.Obj("Bikes").transform.position.x, 2);
-		game.Run("click 722 194");
+		game.Run("click 722 194", "wait 0.2");
 		Assert.Equal(2, SelectCar.clickCount);
-		game.Run("click 113 194");
+		Assert.Equal(-60f, Game.Obj("Bikes").transform.position.x, 2);
+		game.Run("click 113 194", "wait 0.2");
 		Assert.Equal(1, SelectCar.clickCount);
+		Assert.Equal(-30f, Game.Obj("Bikes").transform.position.x, 2);
+		for (int i = 0; i < 4; i++) game.Run("click nxt", "wait 0.2");
+		Assert.Equal(4, SelectCar.clickCount);
+		Assert.Equal(-120f, Game.Obj("Bikes").transform.position.x, 2);
+		game.Run("click 113 194", "wait 0.2", "click 113 194", "wait 0.2");
+		Assert.Equal(-60f, Game.Obj("Bikes").transform.position.x, 2);
 		float turned = Game.Obj("truck4").transform.eulerAngles.y;
 		Assert.Contains("[ads] ShowMoreGames", game.Run("click mgames"));
 		Assert.NotEqual(turned, Game.Obj("truck4").transform.eulerAngles.y);
@@ -168,8 +175,10 @@ public class MenuJobs {
 	public void LocksHideAsLevelsUnlock (int unlocked, bool lock3, bool lock4, bool lock5) {
 		Game game = new Game();
 		PlayerPrefs.SetInt(GameEnums.TotalUnlockedLevs, unlocked);
+		PlayerPrefs.SetString(GameEnums.Truck2unlocked, "true");
 		game.Load("TruckSelection");
 		game.Run("wait 0.02");
+		Assert.False(Game.Obj("fbshare").activeSelf);
 		Assert.Equal(lock3, Game.Obj("lock3").activeSelf);
 		Assert.Equal(lock4, Game.Obj("lock4").activeSelf);
 		Assert.Equal(lock5, Game.Obj("lock5").activeSelf);
@@ -202,10 +211,13 @@ public class MenuJobs {
 	}
 
 	[Theory]
-	[InlineData("316 390", "newSelectLevel")]
-	[InlineData("183 390", "LEVEL1")]
-	public void LevelSelectLoadsOnlyTheOpenLevel (string point, string scene) {
-		Game game = new Game("newSelectLevel");
+	[InlineData("316 390", 1, "newSelectLevel")]
+	[InlineData("316 390", 2, "LEVEL2")]
+	[InlineData("183 390", 1, "LEVEL1")]
+	public void LevelSelectLoadsOnlyTheOpenLevel (string point, int unlocked, string scene) {
+		Game game = new Game();
+		PlayerPrefs.SetInt(GameEnums.TotalUnlockedLevs, unlocked);
+		game.Load("newSelectLevel");
 		game.Run("wait 0.1", "click " + point);
 		Assert.Equal(scene, Game.Scene);
 	}

@@ -191,6 +191,10 @@ namespace UnityEngine {
 			return new Coroutine();
 		}
 
+		internal static void StopCoroutines (MonoBehaviour b) {
+			timers.RemoveAll(t => t.owner == b && t.routine != null);
+		}
+
 		static void Resume (Timer t) {
 			bool more;
 			try {
