@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class steering : MonoBehaviour
@@ -43,20 +42,19 @@ public class steering : MonoBehaviour
 		mousePosition.y = Screen.height - mousePosition.y;
 		if (Input.GetMouseButtonDown(0) && rect.Contains(mousePosition))
 		{
-			Vector2 vector = mousePosition - pivot;
-			initialMouseAngle = Mathf.Atan2(vector.y, vector.x) - angle * ((float)Math.PI / 180f);
+			Vector2 m = mousePosition - pivot;
+			initialMouseAngle = Mathf.Atan2(m.y, m.x) - angle * Mathf.Deg2Rad;
 			rotating = true;
 		}
 		else if (Input.GetMouseButton(0) && rotating)
 		{
-			Vector2 vector2 = mousePosition - pivot;
-			angle = (Mathf.Atan2(vector2.y, vector2.x) - initialMouseAngle) * 57.29578f;
+			Vector2 m = mousePosition - pivot;
+			angle = (Mathf.Atan2(m.y, m.x) - initialMouseAngle) * Mathf.Rad2Deg;
 			print("value of angle" + angle);
 		}
 		else if (Input.GetMouseButtonUp(0))
 		{
-			float num = 0.1f;
-			angle = num;
+			angle = 0.1f;
 			rotating = false;
 		}
 		Matrix4x4 matrix = GUI.matrix;
