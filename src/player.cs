@@ -92,7 +92,7 @@ public class player : MonoBehaviour
 		pausesymbol = GameObject.Find("pause").guiTexture;
 		pausesymbol.pixelInset = new Rect(0f, 0f, Screen.width / 12, Screen.width / 12);
 		pausebg = GameObject.Find("pausescreen").guiTexture;
-		pausebg.pixelInset = new Rect(0f, 0f, (float)Screen.width / 1.9f, (float)Screen.height / 2f);
+		pausebg.pixelInset = new Rect(0f, 0f, Screen.width / 1.9f, Screen.height / 2f);
 		pausebg.gameObject.SetActive(value: false);
 	}
 
@@ -147,8 +147,8 @@ public class player : MonoBehaviour
 		{
 			base.rigidbody.velocity = Vector3.zero;
 		}
-		frontleft.steerAngle = 30f * (Input.GetAxis("Horizontal") + Mathf.Clamp(steeringangle, -100, 100) / 95f);
-		frontright.steerAngle = 30f * (Input.GetAxis("Horizontal") + Mathf.Clamp(steeringangle, -100, 100) / 95f);
+		frontleft.steerAngle = steerstrength * (Input.GetAxis("Horizontal") + Mathf.Clamp(steeringangle, -100, 100) / 95f);
+		frontright.steerAngle = steerstrength * (Input.GetAxis("Horizontal") + Mathf.Clamp(steeringangle, -100, 100) / 95f);
 		driver = GameObject.Find("Driverpositionnew");
 		drivepos = driver.transform.position;
 		driverrotation = base.transform.rotation;
@@ -195,9 +195,9 @@ public class player : MonoBehaviour
 
 	private void OnGUI()
 	{
-		GUIStyle gUIStyle = new GUIStyle();
-		gUIStyle.padding = new RectOffset(0, 0, 0, 0);
-		if (GUI.Button(new Rect(Screen.width / 16, Screen.height / 16, Screen.width / 8, Screen.height / 8), camsymbol, gUIStyle))
+		GUIStyle emptyStyle = new GUIStyle();
+		emptyStyle.padding = new RectOffset(0, 0, 0, 0);
+		if (GUI.Button(new Rect(Screen.width / 16, Screen.height / 16, Screen.width / 8, Screen.height / 8), camsymbol, emptyStyle))
 		{
 			if (camview < 3)
 			{
@@ -220,25 +220,25 @@ public class player : MonoBehaviour
 	{
 		if (engrpm >= maxengrpm)
 		{
-			int num = currentgear;
+			int newgear = currentgear;
 			for (int i = 0; i < gearratio.Length; i++)
 			{
 				if (frontleft.rpm * gearratio[i] < maxengrpm)
 				{
-					num = i;
+					newgear = i;
 					break;
 				}
 			}
-			currentgear = num;
+			currentgear = newgear;
 		}
 		if (engrpm <= minengrpm)
 		{
 			appropriategear = currentgear;
-			for (int num = gearratio.Length - 1; num >= 0; num--)
+			for (int i = gearratio.Length - 1; i >= 0; i--)
 			{
-				if (frontleft.rpm * gearratio[num] > minengrpm)
+				if (frontleft.rpm * gearratio[i] > minengrpm)
 				{
-					appropriategear = num;
+					appropriategear = i;
 					break;
 				}
 			}
