@@ -60,12 +60,12 @@ public class swipe1 : MonoBehaviour {
 	void OnMouseDown()
 	{
 		isclicked=true;
-		pos1=(Vector2)Input.mousePosition;
-		pos2=(Vector2)Input.mousePosition;
+		pos1=Input.mousePosition;
+		pos2=Input.mousePosition;
 	}
 	void OnMouseUp()
 	{
 		isclicked =false;
-		pos2=(Vector2)Input.mousePosition;
+		pos2=Input.mousePosition;
 	}
 }

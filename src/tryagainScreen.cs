@@ -41,7 +41,7 @@ public class tryagainScreen : MonoBehaviour {
 	{
 		if(Input.GetMouseButtonDown(0))
 		{
-			MovementControl((Vector2)Input.mousePosition);
+			MovementControl(Input.mousePosition);
 		}
 	}
 	void xfun(float buttonwidth, float buttonheight)
