@@ -16,7 +16,7 @@ public class Onbtnclick : MonoBehaviour
 	{
 		iTween.FadeTo (base.gameObject, iTween.Hash (new object[] {
 			"alpha",
-			0.100000001490116,
+			0.1,
 			"time",
 			0.05f
 		}));
@@ -43,7 +43,6 @@ public class Onbtnclick : MonoBehaviour
 
 	private void callbtns ()
 	{
-		string name = base.name;
 		switch (name) {
 			case "achivementbtn":
 				break;
@@ -58,7 +57,7 @@ public class Onbtnclick : MonoBehaviour
 			case "steeringnext":
 				iTween.FadeTo (base.gameObject, iTween.Hash (new object[] {
 					"alpha",
-					0.100000001490116,
+					0.1,
 					"time",
 					0.05f
 				}));
