@@ -16,8 +16,6 @@ public class selectedBikeData : MonoBehaviour
 
 	private GameObject newtruck5;
 
-	private GameObject lockTex2;
-
 	private static GameObject fbShareButton;
 
 	private GameObject fiveUnlock;
@@ -203,7 +201,7 @@ public class selectedBikeData : MonoBehaviour
 
 	public void checkBikesLockStatus()
 	{
-		lockTex2 = fbShareButton = GameObject.Find("fbshare");
+		fbShareButton = GameObject.Find("fbshare");
 		GameObject lock3 = GameObject.Find("lock3");
 		GameObject lock4 = GameObject.Find("lock4");
 		GameObject lock5 = GameObject.Find("lock5");
