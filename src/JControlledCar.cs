@@ -256,7 +256,7 @@ public class JControlledCar : JCar {
 		ispark = swipe1.park;
 		
 		timeseconds=-newsmoothfollow.roundedRestSeconds;
-		float speed = 0;
+		float steer = 0;
 		float accel = 0;
 		// Forward throttle gives accel -4 and reverse gives 3.5, both with drag 0.7; braking
 		// raises drag to 5.
@@ -282,7 +282,7 @@ public class JControlledCar : JCar {
 		}
 		// The wheel angle is clamped to ±100 and divided by 95 with its sign flipped, so 95 gives
 		// -1 and -100 gives about 1.05.
-		speed = -(Mathf.Clamp(steeringangle, -100, 100)/95.0f);
+		steer = -(Mathf.Clamp(steeringangle, -100, 100)/95.0f);
 	    
 		// In automatic mode, a negative accel in gear 1 drops to gear 0 and a positive accel in
 		// gear 0 goes to gear 1. Otherwise, RPM above shiftUpRPM with positive accel shifts up,
@@ -295,7 +295,7 @@ public class JControlledCar : JCar {
 		// In gear 0 the sign of accel is flipped before it reaches HandleMotor, so -4 becomes 4.
 		if(automatic && CurrentGear==0)accel=-accel;
 		
-		HandleMotor(speed,accel);
+		HandleMotor(steer,accel);
 		
 		// Holds the body still while the start button is offered; callstart releases it.
 		if (showStart)
@@ -351,19 +351,19 @@ public class JControlledCar : JCar {
 	/// Cube triggers set their flags before checkLoads runs, so the cube just entered already
 	/// counts. Any trigger entered before start re-runs checkLoads.
 	/// </summary>
-	void OnTriggerEnter(Collider cold)
+	void OnTriggerEnter(Collider colInfo)
 	{
-		if(cold.gameObject.name == "Cube1")
+		if(colInfo.gameObject.name == "Cube1")
 		{
 			cube1Hit = true;
 			print ("tempCount"+tempCount);
 		}
-		if(cold.gameObject.name == "Cube2")
+		if(colInfo.gameObject.name == "Cube2")
 		{
 			cube2Hit = true;
 			print ("tempCount"+tempCount);
 		}
-		if(cold.gameObject.name == "Cube3")
+		if(colInfo.gameObject.name == "Cube3")
 		{
 			cube3Hit = true;
 			print ("tempCount"+tempCount);
@@ -373,15 +373,15 @@ public class JControlledCar : JCar {
 			checkLoads();
 			print("this is juct check once333333333333333333");
 		}
-		if(cold.gameObject.name == "trigger7")
+		if(colInfo.gameObject.name == "trigger7")
 		{
 			showArr.gameObject.SetActive(true);
 		}
-		if(cold.gameObject.name == "trigger8")
+		if(colInfo.gameObject.name == "trigger8")
 		{
 			showArr2.gameObject.SetActive(true);
 		}
-		if(cold.gameObject.name == "trigger9")
+		if(colInfo.gameObject.name == "trigger9")
 		{
 			showArr3.gameObject.SetActive(true);
 		}

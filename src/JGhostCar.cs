@@ -29,7 +29,7 @@ public class JGhostCar : JCar {
 	void FixedUpdate () {
 		if (playback==null) return;
 		
-		float speed=0;
+		float steer=0;
 		float accel=0;
 		int newGear=CurrentGear;
 		
@@ -40,7 +40,7 @@ public class JGhostCar : JCar {
 		}
 		
 		JCarPoint cp=playback.GetHistory(playbackPos++);
-		speed=cp.steer;
+		steer=cp.steer;
 		accel=cp.accel;
 		newGear=cp.gear;
 		transform.localPosition=cp.pos;
@@ -51,6 +51,6 @@ public class JGhostCar : JCar {
 		if(newGear>CurrentGear) ShiftUp();
 		else if (newGear<CurrentGear) ShiftDown();
 		
-		HandleMotor(speed,accel);
+		HandleMotor(steer,accel);
 	}
 }
