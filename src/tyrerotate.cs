@@ -2,25 +2,25 @@ using UnityEngine;
 
 public class tyrerotate : MonoBehaviour
 {
-	private GameObject[] tyre;
+	private GameObject[] tyres;
 	
 	void Start()
 	{
-		tyre = GameObject.FindGameObjectsWithTag("tyre");
+		tyres = GameObject.FindGameObjectsWithTag("tyre");
 	}
 
 	
 	void Update()
 	{
-		foreach(GameObject info in tyre)
+		foreach(GameObject tyre in tyres)
 		{
 			if(wpobstacle.tyrestop)
 			{
-				info.transform.Rotate(0, 0, 150 * Time.deltaTime);	
+				tyre.transform.Rotate(0, 0, 150 * Time.deltaTime);	
 			}
 			else
 			{
-				info.transform.Rotate(0, 0, 0);	
+				tyre.transform.Rotate(0, 0, 0);	
 			}
 	    }	
 	}
