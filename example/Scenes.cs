@@ -201,7 +201,7 @@ public static class Scenes {
 		gear.gear = Tex("gear", 0.3f, 0.05f);
 		foreach (string name in new[] { "Cube1", "Cube2", "Cube3", "trigger7", "trigger8", "trigger9", "obstacle", "Destination" })
 			Box(name, -60, 0, 10, 2);
-		// The cars share wpobstacle.tyrestop; the first car, made last, updates last.
+		// The cars share wpobstacle.tyrespin; the first car, made last, updates last.
 		for (int k = 6; k >= 1; k--) {
 			wpobstacle car = Box("straightMovingCars" + k, -80 - 10 * k, 0, 0, 3).AddComponent<wpobstacle>();
 			car.waypoints = new[] { Obj("waypoint" + k + "a", -80 - 10 * k, 0, 30).transform, Obj("waypoint" + k + "b", -80 - 10 * k, 0, 60).transform };

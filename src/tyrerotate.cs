@@ -14,7 +14,7 @@ public class tyrerotate : MonoBehaviour
 	{
 		foreach(GameObject tyre in tyres)
 		{
-			if(wpobstacle.tyrestop)
+			if(wpobstacle.tyrespin)
 			{
 				tyre.transform.Rotate(0, 0, 150 * Time.deltaTime);	
 			}

@@ -12,13 +12,13 @@ public class wpobstacle : MonoBehaviour
 	private int targetwaypoint;
 	private Transform _transform;
 	private bool isstart;
-	public static bool tyrestop;
+	public static bool tyrespin;
 	void Start()
 	{
 		StartCoroutine(wait());
 		_transform = transform;
 		targetwaypoint = 0;
-		tyrestop = false;
+		tyrespin = false;
 		isstart = false;
 	}
 	
@@ -243,11 +243,11 @@ public class wpobstacle : MonoBehaviour
 		}
 		if(targetwaypoint == 1)
 		{
-			tyrestop=true;
+			tyrespin=true;
 		}
 		else
 		{
-			tyrestop=false;
+			tyrespin=false;
 		}
 	}
 	

@@ -236,7 +236,7 @@ public class LevelJobs {
 		Assert.Equal(tyre, Game.Obj("tyre1").transform.eulerAngles.z);
 		moveCarNow.startnow1 = true;
 		game.Run("wait 0.1");
-		Assert.True(wpobstacle.tyrestop);
+		Assert.True(wpobstacle.tyrespin);
 		Assert.NotEqual(tyre, Game.Obj("tyre1").transform.eulerAngles.z);
 		game.Run("wait 1");
 		Assert.InRange(Vector3.Distance(car.waypoints[1].position, car.transform.position), 0f, 2f);
