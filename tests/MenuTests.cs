@@ -1,8 +1,8 @@
-// Jobs 1-9 and 17-19: the screens before and after a level.
+// The screens before and after a level.
 using UnityEngine;
 using Xunit;
 
-public class MenuJobs {
+public class MenuTests {
 	[Fact]
 	public void IntroSeedsMissingKeysAsksAdsAndContinues () {
 		Game game = new Game();

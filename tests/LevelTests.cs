@@ -1,9 +1,9 @@
-// Jobs 10-16 and 20: a level from set-up to its end, and the rules the truck's run rests on.
+// A level from set-up to its end, and the rules the truck's run rests on.
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class LevelJobs {
+public class LevelTests {
 	static JControlledCar Truck { get { return GameObject.Find("truck").GetComponent<JControlledCar>(); } }
 
 	[Fact]

@@ -1,11 +1,11 @@
-// Jobs 21-30: the car kit on the LEVEL0 track, and the rules of JCar, the route and the ghosts.
+// The car kit on the LEVEL0 track, and the rules of JCar, the route and the ghosts.
 using System;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-public class KitJobs {
+public class KitTests {
 	static JControlledCar Truck { get { return Game.Get<JControlledCar>("truck"); } }
 
 	static void AssertAngle (float expected, float actual) {
