@@ -18,17 +18,17 @@ public class JDisplaySpeed : MonoBehaviour {
 		int dist=(int)car.TotalDistance;
 		// A negative distance wraps by adding 100000000.
 		if (dist<0) dist=100000000+dist;
-		int byte1=dist%100;
+		int roll=dist%100;
 		dist/=100;
 		for (int nr=0; nr<dials.Length; nr++) {
-			int byte2=dist%10;
+			int digit=dist%10;
 			// Each dial shows its digit times 36 degrees plus the roll from the last two digits,
 			// which carries onward only past a 9. For example, 1950 gives dial one (9+0.5)*36 =
 			// 342 and dial two (1+0.5)*36 = 54.
-			float on=(byte2+byte1*0.01f)*36;
-			if (byte2<9) byte1=0;
+			float angle=(digit+roll*0.01f)*36;
+			if (digit<9) roll=0;
 			dist/=10;
-			dials[nr].localRotation=Quaternion.Euler(-on,0,0);
+			dials[nr].localRotation=Quaternion.Euler(-angle,0,0);
 		}
 	}
 }
