@@ -83,9 +83,7 @@ public class multi : MonoBehaviour {
 			}
 			else if (touch.phase == TouchPhase.Ended)
 			{
-				float minAngle = 0.1f;
-				
-				angle = minAngle;	
+				angle = 0.1f;
 				
 				rotating = false;
 			}
